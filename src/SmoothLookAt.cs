@@ -1,0 +1,49 @@
+/*
+ * Turns the object each frame toward a target, either easing with a spherical interpolation or
+ * snapping with LookAt; an attached rigidbody has its rotation frozen so physics does not undo the
+ * turning.
+ */
+using System;
+using UnityEngine;
+
+[Serializable]
+[AddComponentMenu("Camera-Control/Smooth Look At")]
+public class SmoothLookAt : MonoBehaviour
+{
+	public Transform target;
+
+	public float damping;
+
+	public bool smooth;
+
+	public SmoothLookAt()
+	{
+		this.damping = 6f;
+		this.smooth = true;
+	}
+
+	public void LateUpdate()
+	{
+		if (!target)
+			return;
+		if (smooth)
+		{
+			// Slerp closes damping times deltaTime of the remaining angle per frame.
+			Quaternion quaternion = Quaternion.LookRotation(target.position - ((Component)this).transform.position);
+			((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, quaternion, Time.deltaTime * damping);
+		}
+		else
+			((Component)this).transform.LookAt(target);
+	}
+
+	public void Start()
+	{
+		if (!((Component)this).rigidbody)
+			return;
+		((Component)this).rigidbody.freezeRotation = true;
+	}
+
+	public void Main()
+	{
+	}
+}
