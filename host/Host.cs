@@ -90,7 +90,7 @@ public static class Host
 	static GameObject Seen(string name)
 	{
 		var thing = new GameObject(name);
-		thing.AddComponent<AudioSource>();
+		thing.AddComponent<AudioSource>().clip = Clip(name);
 		thing.AddComponent<Renderer>().material.mainTexture = new Texture2D { name = name };
 		return thing;
 	}
