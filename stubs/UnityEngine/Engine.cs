@@ -43,8 +43,7 @@ namespace UnityEngine
 			}
 			foreach (string message in new[] { "Update", "LateUpdate", "OnGUI" })
 				foreach (var b in behaviours)
-					if (b.enabled)
-						Send(b, message);
+					Send(b, message);
 			if (pendingLevel != null)
 				Load(pendingLevel);
 		}
