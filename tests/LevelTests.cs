@@ -131,7 +131,7 @@ public class LevelTests : Game
 	public void LevelFourSignPicksTheWagon(string sign, float low, float high, int dialogue, float volume)
 	{
 		Start("niveau_4");
-		Echange_Texture.evolution_dialogue_pnj = dialogue == 2 ? 1 : dialogue == 1 ? 1 : 19;
+		Echange_Texture.evolution_dialogue_pnj = dialogue < 3 ? 1 : 19;
 		Steps("box \"DETECTION TYPE WAGON\" 50 50 50 1 1 1 " + sign, "wait 0.1");
 		Assert.InRange(Player.z, low, high);
 		Assert.Equal(dialogue, Echange_Texture.evolution_dialogue_pnj);
