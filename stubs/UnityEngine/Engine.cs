@@ -34,7 +34,7 @@ namespace UnityEngine
 			Input.held = held;
 			Time.frameCount++;
 			Physics.Step();
-			var behaviours = objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
+			var behaviours = Components<MonoBehaviour>().ToList();
 			foreach (var b in behaviours.Where(b => !b.started))
 			{
 				b.started = true;
@@ -58,9 +58,12 @@ namespace UnityEngine
 			loading = true;
 			buildScene?.Invoke(scene);
 			loading = false;
-			foreach (var b in objects.SelectMany(o => o.components).OfType<MonoBehaviour>().ToList())
+			foreach (var b in Components<MonoBehaviour>().ToList())
 				Send(b, "Awake");
 		}
+
+		// The loaded scene's components of that type.
+		internal static IEnumerable<T> Components<T>() { return objects.SelectMany(o => o.components).OfType<T>(); }
 
 		// Calls a message by name, public or private, as Unity does; an error is logged, not thrown.
 		internal static void Send(Component target, string message, params object[] args)

@@ -37,7 +37,7 @@ namespace UnityEngine
 			float bottom = transform.position.y - height / 2;
 			float? floor = null;
 			if (motion.y < 0)
-				foreach (var box in Physics.Colliders().OfType<BoxCollider>().Where(b => !b.isTrigger))
+				foreach (var box in Engine.Components<BoxCollider>().Where(b => !b.isTrigger))
 				{
 					float top = box.max.y;
 					bool under = Math.Abs(end.x - box.transform.position.x) < radius + box.halfSize.x && Math.Abs(end.z - box.transform.position.z) < radius + box.halfSize.z;
@@ -73,17 +73,12 @@ namespace UnityEngine
 	{
 		internal static readonly HashSet<(Collider trigger, Collider other)> contacts = new HashSet<(Collider, Collider)>();
 
-		internal static IEnumerable<Collider> Colliders()
-		{
-			return Engine.objects.SelectMany(o => o.components).OfType<Collider>();
-		}
-
 		// The nearest box met within the distance, triggers included, but not one the ray starts in.
 		public static bool Raycast(Ray ray, out RaycastHit hit, float distance)
 		{
 			hit = new RaycastHit { distance = float.MaxValue };
 			float[] origin = { ray.origin.x, ray.origin.y, ray.origin.z }, direction = { ray.direction.x, ray.direction.y, ray.direction.z };
-			foreach (var box in Colliders().OfType<BoxCollider>())
+			foreach (var box in Engine.Components<BoxCollider>())
 			{
 				float[] low = { box.min.x, box.min.y, box.min.z }, high = { box.max.x, box.max.y, box.max.z };
 				float enter = float.MinValue, leave = float.MaxValue;
@@ -114,7 +109,7 @@ namespace UnityEngine
 		// collider that moves (a CharacterController or one with a Rigidbody).
 		internal static void Step()
 		{
-			var colliders = Colliders().ToList();
+			var colliders = Engine.Components<Collider>().ToList();
 			var now = new HashSet<(Collider, Collider)>(
 				from trigger in colliders where trigger.isTrigger
 				from other in colliders where other != trigger && (other is CharacterController || other.rigidbody) && Overlap(trigger, other)
