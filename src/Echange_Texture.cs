@@ -71,9 +71,10 @@ public partial class Echange_Texture : MonoBehaviour {
 	
 	public object cadre_selection;
 	
-	public float animation_declenchement_suivant = Time.time;
+	public float animation_declenchement_suivant;
 	
 	public void Awake(){
+		animation_declenchement_suivant = Time.time;
 		target_boucle_xyz = GameObject.Find("Boucle xyz");
 		limite_niveau_distance_x = ((GameObject)target_boucle_xyz).transform.position.x;
 		limite_niveau_distance_y = ((GameObject)target_boucle_xyz).transform.position.y;

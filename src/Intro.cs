@@ -37,7 +37,7 @@ public class Intro : MonoBehaviour {
 	/// Time reference for the timed states: in "Intro" it is the time of the next splash frame, and
 	/// in "Intro_images" it is when the current image started.
 	/// </summary>
-	public float temps = Time.time;
+	public float temps;
 	/// <summary>
 	/// In "Intro_images" this is a flag so that a stage's one-time action runs once; in stages 6 to
 	/// 8 it counts frames instead.
@@ -77,7 +77,7 @@ public class Intro : MonoBehaviour {
 	public static int score_levels = 0;
 	
 	void Awake () {
-	
+		temps = Time.time;
 
 	}
 	

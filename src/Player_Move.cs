@@ -53,7 +53,7 @@ public class Player_Move : MonoBehaviour
 	public int sautiller = 0;
 
 
-	public System.Object son_redemarrage = Resources.Load("Sounds/EnigmeValise1");
+	public System.Object son_redemarrage;
 
 	public Player_Move() 
 	{ 
@@ -86,6 +86,7 @@ public class Player_Move : MonoBehaviour
 	
 	public void Awake() 
 	{
+		son_redemarrage = Resources.Load("Sounds/EnigmeValise1");
 		target_boucle_xyz = GameObject.Find("Boucle -xyz");
 		limite_niveau_x_moins = ((GameObject)target_boucle_xyz).transform.position.x;	//	loque le joueur si x inferieur a cette valeur .x		res_ori_x
 		limite_niveau_bas = ((GameObject)target_boucle_xyz).transform.position.y;		//	loque le joueur si x inferieur a cette valeur .y		res_ori_y
