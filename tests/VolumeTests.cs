@@ -79,5 +79,7 @@ public class VolumeTests : Game
 		Assert.Equal(new object[] { 0f, 2f, 1f, 1f, 3f, 0f }, new[] { measures.ajustement_x_y, measures.ajustement_x_z, measures.ajustement_y_x, measures.ajustement_y_z, measures.ajustement_z_x, measures.ajustement_z_y });
 		Assert.Equal(new object[] { 1f, 1f, 1f }, new[] { measures.nb_boucles_x, measures.nb_boucles_y, measures.nb_boucles_z });
 		Assert.Same(Find("Cadre"), measures.cadre_selection);
+		Steps("hold r 2.7");
+		Assert.Equal(Time.time, Find("Main Camera").GetComponent<Echange_Texture>().animation_declenchement_suivant);
 	}
 }

@@ -14,7 +14,7 @@ namespace UnityEngine
 	{
 		public static Action<string> buildScene;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
-		internal static bool loading;
+		internal static bool loading, constructing;
 		internal static string pendingLevel;
 		static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();
 
@@ -62,6 +62,12 @@ namespace UnityEngine
 				Send(b, "Awake");
 		}
 
+		internal static void Refuse(string call)
+		{
+			if (constructing)
+				throw new InvalidOperationException(call + " may not be called while a behaviour is constructed; call it in Awake or Start");
+		}
+
 		// The loaded scene's components of that type.
 		internal static IEnumerable<T> Components<T>() { return objects.SelectMany(o => o.components).OfType<T>(); }
 
@@ -100,7 +106,7 @@ namespace UnityEngine
 	{
 		public const float step = 1 / 60f;
 		internal static int frameCount;
-		public static float time { get { return frameCount * step; } }
+		public static float time { get { Engine.Refuse("Time.time"); return frameCount * step; } }
 		public static float deltaTime { get { return step; } }
 	}
 
@@ -138,6 +144,7 @@ namespace UnityEngine
 
 		public static Object Load(string path)
 		{
+			Engine.Refuse("Resources.Load");
 			if (loaded.TryGetValue(path, out Object asset))
 				return asset;
 			string folder = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));

@@ -2,6 +2,8 @@
 // (sound, camera, renderer) but draw or play nothing; a sound that starts writes a line.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
+using System.Runtime.CompilerServices;
 
 namespace UnityEngine
 {
@@ -46,7 +48,13 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
-			var component = (Component)Activator.CreateInstance(type);
+			// As in Unity, a behaviour's field initialisers and constructor may not call the engine:
+			// the error is logged and what follows it in the constructor does not run.
+			var component = (Component)RuntimeHelpers.GetUninitializedObject(type);
+			Engine.constructing = component is MonoBehaviour;
+			try { type.GetConstructor(Type.EmptyTypes).Invoke(component, null); }
+			catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); }
+			finally { Engine.constructing = false; }
 			component.gameObject = this;
 			components.Add(component);
 			if (!Engine.loading && component is MonoBehaviour)
