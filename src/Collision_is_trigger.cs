@@ -7,7 +7,6 @@
  * volume's handler runs last sets the values.
  */
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 
@@ -16,96 +15,85 @@ public class Collision_is_trigger : MonoBehaviour
 {
 	public void OnTriggerEnter(Collider other)
 	{
-		// The angles are boxed as object, so each comparison goes through Boo's RuntimeServices
-		// operator dispatch and ToBool rather than a plain float compare.
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
 		// Euler angles read back from a rotation lie in 0 to 360, so a level volume may report X
 		// or Z as 0 or just under 360, hence the paired low and high checks.
-		rotationX = ((Component)this).transform.rotation.eulerAngles.x;
-		rotationY = ((Component)this).transform.rotation.eulerAngles.y;
-		rotationZ = ((Component)this).transform.rotation.eulerAngles.z;
+		float rotationX = transform.rotation.eulerAngles.x;
+		float rotationY = transform.rotation.eulerAngles.y;
+		float rotationZ = transform.rotation.eulerAngles.z;
 		// Matches only by name, so any collider on an object named exactly Main Camera qualifies
 		// and all other colliders are ignored.
 		if (other.name == "Main Camera")
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationX, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationX, 359f)))
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationZ, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationZ, 359f)))
+			if (rotationX < 1f || rotationX > 359f)
+				if (rotationZ < 1f || rotationZ > 359f)
 				{
 					// Position is written whenever the volume is level, even if its heading then
 					// matches no right angle.
-					Player_Move.direction_collision_x = ((Component)this).transform.position.x;
-					Player_Move.direction_collision_y = ((Component)this).transform.position.y;
-					Player_Move.direction_collision_z = ((Component)this).transform.position.z;
+					Player_Move.direction_collision_x = transform.position.x;
+					Player_Move.direction_collision_y = transform.position.y;
+					Player_Move.direction_collision_z = transform.position.z;
 					// Each band is open, one degree either side; e.g. Y of 90.5 gives 90, while 45
 					// or exactly 91 matches nothing and direction_collision keeps its previous
 					// value. The last branch treats both 359.5 and 0.2 as 0.
-					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 89f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 91f)))
+					if (rotationY > 89f && rotationY < 91f)
 						Player_Move.direction_collision = 90;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 179f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 181f)))
+					else if (rotationY > 179f && rotationY < 181f)
 						Player_Move.direction_collision = 180;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 269f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 271f)))
+					else if (rotationY > 269f && rotationY < 271f)
 						Player_Move.direction_collision = 270;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 359f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 1f)))
+					else if (rotationY > 359f || rotationY < 1f)
 						Player_Move.direction_collision = 0;
 				}
 	}
 
 	public void OnTriggerStay(Collider other)
 	{
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
-		rotationX = ((Component)this).transform.rotation.eulerAngles.x;
-		rotationY = ((Component)this).transform.rotation.eulerAngles.y;
-		rotationZ = ((Component)this).transform.rotation.eulerAngles.z;
+		float rotationX = transform.rotation.eulerAngles.x;
+		float rotationY = transform.rotation.eulerAngles.y;
+		float rotationZ = transform.rotation.eulerAngles.z;
 		// Logs the volume's name and its three angles every physics step while any collider, not
 		// only the camera, is inside.
-		MonoBehaviour.print("COLLISION --- OnTriggerStay this.name --- " + ((UnityEngine.Object)this).name + " --- RX=" + rotationX + " --- RY=" + rotationY + " --- RZ=" + rotationZ);
+		print("COLLISION --- OnTriggerStay this.name --- " + name + " --- RX=" + rotationX + " --- RY=" + rotationY + " --- RZ=" + rotationZ);
 		// Same checks and writes as OnTriggerEnter, so the values are refreshed on every step the
 		// camera stays inside.
 		if (other.name == "Main Camera")
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationX, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationX, 359f)))
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationZ, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationZ, 359f)))
+			if (rotationX < 1f || rotationX > 359f)
+				if (rotationZ < 1f || rotationZ > 359f)
 				{
-					Player_Move.direction_collision_x = ((Component)this).transform.position.x;
-					Player_Move.direction_collision_y = ((Component)this).transform.position.y;
-					Player_Move.direction_collision_z = ((Component)this).transform.position.z;
-					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 89f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 91f)))
+					Player_Move.direction_collision_x = transform.position.x;
+					Player_Move.direction_collision_y = transform.position.y;
+					Player_Move.direction_collision_z = transform.position.z;
+					if (rotationY > 89f && rotationY < 91f)
 						Player_Move.direction_collision = 90;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 179f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 181f)))
+					else if (rotationY > 179f && rotationY < 181f)
 						Player_Move.direction_collision = 180;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 269f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 271f)))
+					else if (rotationY > 269f && rotationY < 271f)
 						Player_Move.direction_collision = 270;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 359f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 1f)))
+					else if (rotationY > 359f || rotationY < 1f)
 						Player_Move.direction_collision = 0;
 				}
 	}
 
 	public void OnTriggerExit(Collider other)
 	{
-		object rotationX = null;
-		object rotationY = null;
-		object rotationZ = null;
-		rotationX = ((Component)this).transform.rotation.eulerAngles.x;
-		rotationY = ((Component)this).transform.rotation.eulerAngles.y;
-		rotationZ = ((Component)this).transform.rotation.eulerAngles.z;
+		float rotationX = transform.rotation.eulerAngles.x;
+		float rotationY = transform.rotation.eulerAngles.y;
+		float rotationZ = transform.rotation.eulerAngles.z;
 		// Exit writes the same values as entry, so after leaving a volume the fields still
 		// describe that volume rather than being cleared.
 		if (other.name == "Main Camera")
-			if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationX, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationX, 359f)))
-				if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationZ, 1f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationZ, 359f)))
+			if (rotationX < 1f || rotationX > 359f)
+				if (rotationZ < 1f || rotationZ > 359f)
 				{
-					Player_Move.direction_collision_x = ((Component)this).transform.position.x;
-					Player_Move.direction_collision_y = ((Component)this).transform.position.y;
-					Player_Move.direction_collision_z = ((Component)this).transform.position.z;
-					if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 89f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 91f)))
+					Player_Move.direction_collision_x = transform.position.x;
+					Player_Move.direction_collision_y = transform.position.y;
+					Player_Move.direction_collision_z = transform.position.z;
+					if (rotationY > 89f && rotationY < 91f)
 						Player_Move.direction_collision = 90;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 179f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 181f)))
+					else if (rotationY > 179f && rotationY < 181f)
 						Player_Move.direction_collision = 180;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 269f)) && RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 271f)))
+					else if (rotationY > 269f && rotationY < 271f)
 						Player_Move.direction_collision = 270;
-					else if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", rotationY, 359f)) || RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_LessThan", rotationY, 1f)))
+					else if (rotationY > 359f || rotationY < 1f)
 						Player_Move.direction_collision = 0;
 				}
 	}
