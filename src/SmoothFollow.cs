@@ -32,22 +32,21 @@ public class SmoothFollow : MonoBehaviour
 	{
 		if (!target)
 			return;
-		float num = target.eulerAngles.y;
-		float num2 = target.position.y + height;
-		float num3 = ((Component)this).transform.eulerAngles.y;
-		float num4 = ((Component)this).transform.position.y;
+		float wantedRotationAngle = target.eulerAngles.y;
+		float wantedHeight = target.position.y + height;
+		float currentRotationAngle = transform.eulerAngles.y;
+		float currentHeight = transform.position.y;
 		// Damping times deltaTime is the share of the gap closed per frame; e.g. damping 3 at 60
 		// fps closes 5% each frame, and LerpAngle takes the short way across 0/360.
-		num3 = Mathf.LerpAngle(num3, num, rotationDamping * Time.deltaTime);
-		num4 = Mathf.Lerp(num4, num2, heightDamping * Time.deltaTime);
-		Quaternion quaternion = Quaternion.Euler(0f, num3, 0f);
-		((Component)this).transform.position = target.position;
-		((Component)this).transform.position = ((Component)this).transform.position - quaternion * Vector3.forward * distance;
-		float num5 = num4;
-		Vector3 position = ((Component)this).transform.position;
-		position.y = num5;
-		Vector3 vector = ((Component)this).transform.position = position;
-		((Component)this).transform.LookAt(target);
+		currentRotationAngle = Mathf.LerpAngle(currentRotationAngle, wantedRotationAngle, rotationDamping * Time.deltaTime);
+		currentHeight = Mathf.Lerp(currentHeight, wantedHeight, heightDamping * Time.deltaTime);
+		Quaternion currentRotation = Quaternion.Euler(0f, currentRotationAngle, 0f);
+		transform.position = target.position;
+		transform.position = transform.position - currentRotation * Vector3.forward * distance;
+		Vector3 position = transform.position;
+		position.y = currentHeight;
+		transform.position = position;
+		transform.LookAt(target);
 	}
 
 	public void Main()

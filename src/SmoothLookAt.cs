@@ -29,18 +29,18 @@ public class SmoothLookAt : MonoBehaviour
 		if (smooth)
 		{
 			// Slerp closes damping times deltaTime of the remaining angle per frame.
-			Quaternion quaternion = Quaternion.LookRotation(target.position - ((Component)this).transform.position);
-			((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, quaternion, Time.deltaTime * damping);
+			Quaternion wantedRotation = Quaternion.LookRotation(target.position - transform.position);
+			transform.rotation = Quaternion.Slerp(transform.rotation, wantedRotation, Time.deltaTime * damping);
 		}
 		else
-			((Component)this).transform.LookAt(target);
+			transform.LookAt(target);
 	}
 
 	public void Start()
 	{
-		if (!((Component)this).rigidbody)
+		if (!rigidbody)
 			return;
-		((Component)this).rigidbody.freezeRotation = true;
+		rigidbody.freezeRotation = true;
 	}
 
 	public void Main()
