@@ -163,12 +163,12 @@ public class Player_Move : MonoBehaviour
 		{
 
 			ray_test = new Ray(transform.position, new Vector3(-0.6f, -1, 0));				//	anti OUEST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2) ) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2) ) {
 				valeur = ray_cible.transform.renderer.material.mainTexture.name; 
 				if(valeur == "mur_porte1") {
 					position_temp.x = position_temp.x - 1.2f;
 					ray_test = new Ray(position_temp, new Vector3(00, -1, 0));					//	OUEST
-					if (Physics.Raycast (ray_test, out ray_cible , (float) 1.8f) ) {
+					if (Physics.Raycast (ray_test, out ray_cible , 1.8f) ) {
 						valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 						if(valeur == "eau1" || valeur == "eau2" || valeur == "eau3" || valeur == "mur_portenoyee") 	special_mur_invisible_ouest = 1;
 					}
@@ -180,12 +180,12 @@ public class Player_Move : MonoBehaviour
 			
 
 			ray_test = new Ray(transform.position, new Vector3(0.6f, -1, 0));				//	anti EST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2) ) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2) ) {
 				valeur = ray_cible.transform.renderer.material.mainTexture.name; 
 				if(valeur == "mur_porte1") {
 					position_temp.x = position_temp.x + 1.2f;
 					ray_test = new Ray(position_temp, new Vector3(00, -1, 0));					//	EST
-					if (Physics.Raycast (ray_test, out ray_cible , (float) 1.8f) ) {
+					if (Physics.Raycast (ray_test, out ray_cible , 1.8f) ) {
 						valeur = ray_cible.transform.renderer.material.mainTexture.name; 					
 						if(valeur == "eau1" || valeur == "eau2" || valeur == "eau3" || valeur == "mur_portenoyee") 	special_mur_invisible_est = 1;
 					}
@@ -197,31 +197,31 @@ public class Player_Move : MonoBehaviour
 
 
 			ray_test = new Ray(transform.position, new Vector3(0, -1, -0.6f));				//	anti SUD
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2) ) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2) ) {
 				valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 				if(valeur == "eau1" || valeur == "eau2" || valeur == "eau3" || valeur == "mur_portenoyee") 	special_mur_invisible_sud = 1;
 			}
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(00, -1, 0.6f));				//	anti NORD		permet de pas monter a l'eau
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 					if(valeur == "eau1" || valeur == "eau2" || valeur == "eau3" || valeur == "mur_portenoyee") 	special_mur_invisible_nord = 1;
 				}
 			}
 
-			System.Object position_x = null;
-			System.Object position_z = null;
+			float position_x;
+			float position_z;
 			for (int i = -5; i < 6; i = i + 1){
 				position_z = transform.position.z + (i * 2);	//	eau	modif ondulation
 				for (int j = -5; j < 6; j = j + 1){
 					position_x = transform.position.x + (j * 2);	//	eau	modif ondulation
 
-					ray_test = new Ray(new Vector3((float) position_x, 1, (float) position_z), new Vector3(00, -1, 0));					//	EST
+					ray_test = new Ray(new Vector3(position_x, 1, position_z), new Vector3(00, -1, 0));					//	EST
 
 					
-					if (Physics.Raycast (ray_test, out ray_cible , (float) 2) ) {
+					if (Physics.Raycast (ray_test, out ray_cible , 2) ) {
 						valeur = ray_cible.transform.renderer.material.mainTexture.name;
 					
 						if( valeur == "eau1" || valeur == "eau2" || valeur == "eau3" )
@@ -262,7 +262,7 @@ public class Player_Move : MonoBehaviour
 
 
 			ray_test = new Ray(transform.position, new Vector3(-0.75f, -1, 0));				//	anti OUEST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 					
@@ -275,7 +275,7 @@ public class Player_Move : MonoBehaviour
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(0.75f, -1, 0));				//	anti EST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 
@@ -288,7 +288,7 @@ public class Player_Move : MonoBehaviour
 
 
 			ray_test = new Ray(transform.position, new Vector3(00, -1, -0.75f));			//	anti SUD
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 					
@@ -301,7 +301,7 @@ public class Player_Move : MonoBehaviour
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(00, -1, 0.75f));			//	anti NORD
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 			
 					
@@ -416,7 +416,7 @@ public class Player_Move : MonoBehaviour
 			plop = plop + 0.01f;
 			
 			ray_test = new Ray(transform.position, new Vector3(-0.6f, -1, 0));				//	OUEST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 				
 					if(valeur == "escaliers")
@@ -426,7 +426,7 @@ public class Player_Move : MonoBehaviour
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(0.6f, -1, 0));				//	EST
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 				
 					if(valeur == "escaliers")
@@ -436,7 +436,7 @@ public class Player_Move : MonoBehaviour
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(00, -1, -0.6f));				//	SUD
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 				
 					if(valeur == "escaliers")
@@ -446,7 +446,7 @@ public class Player_Move : MonoBehaviour
 			
 			
 			ray_test = new Ray(transform.position, new Vector3(00, -1, 0.6f));				//	NORD
-			if (Physics.Raycast (ray_test, out ray_cible , (float) 2)) {
+			if (Physics.Raycast (ray_test, out ray_cible , 2)) {
 				if(ray_cible.transform.name != "Fin du niveau") {
 					valeur = ray_cible.transform.renderer.material.mainTexture.name; 				
 					if(valeur == "escaliers")
@@ -561,9 +561,9 @@ public class Player_Move : MonoBehaviour
 			transform.position = new Vector3(transform.position.x, transform.position.y + Convert.ToSingle(ajustement_z_y), transform.position.z);
 
 			if(nom_du_niveau == "niveau_3") {
-				UnityEngine.GameObject.Find("Plafond route").transform.position = new Vector3(UnityEngine.GameObject.Find("Plafond route").transform.position.x + Convert.ToSingle(ajustement_z_x), UnityEngine.GameObject.Find("Plafond route").transform.position.y, UnityEngine.GameObject.Find("Plafond route").transform.position.z);
-				if(UnityEngine.GameObject.Find("Plafond route").transform.position.x > 15) {
-					UnityEngine.GameObject.Find("Plafond route").transform.position = new Vector3(UnityEngine.GameObject.Find("Plafond route").transform.position.x - 30, UnityEngine.GameObject.Find("Plafond route").transform.position.y, UnityEngine.GameObject.Find("Plafond route").transform.position.z);
+				GameObject.Find("Plafond route").transform.position = new Vector3(GameObject.Find("Plafond route").transform.position.x + Convert.ToSingle(ajustement_z_x), GameObject.Find("Plafond route").transform.position.y, GameObject.Find("Plafond route").transform.position.z);
+				if(GameObject.Find("Plafond route").transform.position.x > 15) {
+					GameObject.Find("Plafond route").transform.position = new Vector3(GameObject.Find("Plafond route").transform.position.x - 30, GameObject.Find("Plafond route").transform.position.y, GameObject.Find("Plafond route").transform.position.z);
 				}
 			}
 		}
@@ -575,9 +575,9 @@ public class Player_Move : MonoBehaviour
 			transform.position = new Vector3(transform.position.x, transform.position.y - Convert.ToSingle(ajustement_z_y), transform.position.z);
 
 			if(nom_du_niveau == "niveau_3") {
-				UnityEngine.GameObject.Find("Plafond route").transform.position = new Vector3(UnityEngine.GameObject.Find("Plafond route").transform.position.x - Convert.ToSingle(ajustement_z_x), UnityEngine.GameObject.Find("Plafond route").transform.position.y, UnityEngine.GameObject.Find("Plafond route").transform.position.z);
-				if(UnityEngine.GameObject.Find("Plafond route").transform.position.x < -15) {
-					UnityEngine.GameObject.Find("Plafond route").transform.position = new Vector3(UnityEngine.GameObject.Find("Plafond route").transform.position.x + 30, UnityEngine.GameObject.Find("Plafond route").transform.position.y, UnityEngine.GameObject.Find("Plafond route").transform.position.z);
+				GameObject.Find("Plafond route").transform.position = new Vector3(GameObject.Find("Plafond route").transform.position.x - Convert.ToSingle(ajustement_z_x), GameObject.Find("Plafond route").transform.position.y, GameObject.Find("Plafond route").transform.position.z);
+				if(GameObject.Find("Plafond route").transform.position.x < -15) {
+					GameObject.Find("Plafond route").transform.position = new Vector3(GameObject.Find("Plafond route").transform.position.x + 30, GameObject.Find("Plafond route").transform.position.y, GameObject.Find("Plafond route").transform.position.z);
 				}
 			}
 		}
@@ -669,9 +669,7 @@ public class Player_Move : MonoBehaviour
 				sac_1 = GameObject.Find("Sac1");
 				sac_2 = GameObject.Find("Sac2");
 
-				var distance_sacs_v3temp1 = ((GameObject)sac_1).transform.position;
-				var distance_sacs_v3temp2 = ((GameObject)sac_2).transform.position;
-				Vector3 ecart_sacs = distance_sacs_v3temp1 - distance_sacs_v3temp2;
+				Vector3 ecart_sacs = ((GameObject)sac_1).transform.position - ((GameObject)sac_2).transform.position;
 
 				ecart_sacs.x = Mathf.Abs(ecart_sacs.x);
 				ecart_sacs.y = Mathf.Abs(ecart_sacs.y);
@@ -684,11 +682,11 @@ public class Player_Move : MonoBehaviour
 				if(offset_son_sac < 0.7f) offset_son_sac = 0.7f;
 				if(offset_son_sac > 1) offset_son_sac = offset_son_sac * offset_son_sac * offset_son_sac;
 
-				if(son_sac_ondulation == 1 && Mathf.Sin((float) offset * offset_son_sac) > 0) {
+				if(son_sac_ondulation == 1 && Mathf.Sin(offset * offset_son_sac) > 0) {
 					son_sac_ondulation = 2;
 					((GameObject)sac_1).audio.Stop();
 					((GameObject)sac_1).audio.Play();
-				} else if(son_sac_ondulation == 2 && Mathf.Sin((float) offset * offset_son_sac) < 0) {
+				} else if(son_sac_ondulation == 2 && Mathf.Sin(offset * offset_son_sac) < 0) {
 					son_sac_ondulation = 1;
 					((GameObject)sac_2).audio.Stop();
 					((GameObject)sac_2).audio.Play();
@@ -748,7 +746,7 @@ public class Player_Move : MonoBehaviour
 
 
 
-		UnityEngine.MonoBehaviour.print("direction_collision = " + direction_collision);
+		print("direction_collision = " + direction_collision);
 	}
 	
 	
