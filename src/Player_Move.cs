@@ -493,13 +493,13 @@ public class Player_Move : MonoBehaviour
 		else 
 		{
 			// We are airborne, so recalculate movedirection with things adjusted
-			var temp1 = moveDirection.y;
+			float vitesse_verticale = moveDirection.y;
 			moveDirection.x = Input.GetAxis("Horizontal");
 			moveDirection.y = 0;
 			moveDirection.z = Input.GetAxis("Vertical");
 			moveDirection = transform.TransformDirection(moveDirection);
 			moveDirection *= speed;
-			moveDirection.y = temp1;
+			moveDirection.y = vitesse_verticale;
 
 			if(moveDirection.y < chute_max) moveDirection.y = chute_max;
 
